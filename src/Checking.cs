@@ -68,16 +68,16 @@ namespace SYRIRO.BM
 
         public static string Get_SHA1_Hash(string FileName)
         {
-            SHA1CryptoServiceProvider sha256 = new SHA1CryptoServiceProvider();
+            SHA1CryptoServiceProvider sha1 = new SHA1CryptoServiceProvider();
 
             Stream stream = null;
 
             stream = new FileStream(FileName, FileMode.Open, FileAccess.Read, FileShare.Read);
-            byte[] data = sha256.ComputeHash(stream);
-            string strSHA256 = BitConverter.ToString(data);
+            byte[] data = sha1.ComputeHash(stream);
+            string strSHA1 = BitConverter.ToString(data);
             stream.Close();
 
-            return strSHA256.Replace("-", "").ToLower();
+            return strSHA1.Replace("-", "").ToLower();
         }
 
 
