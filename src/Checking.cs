@@ -41,13 +41,11 @@ namespace SYRIRO.BM
             stream = new FileStream(FileName, FileMode.Open, FileAccess.Read, FileShare.Read);
             byte[] data = md5.ComputeHash(stream);
 
-            StringBuilder s = new StringBuilder();
-
-            string lStringBuilder_MD5 = BitConverter.ToString(data);
+            string strMD5 = BitConverter.ToString(data);
 
             stream.Close();
 
-            return lStringBuilder_MD5.Replace("-", "").ToLower();
+            return strMD5.Replace("-", "").ToLower();
         }
 
 
